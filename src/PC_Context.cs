@@ -177,8 +177,9 @@ namespace PaperCreator
 					OutputDebugString(Path.GetFileName(fileName) + ":仮想プリンタ出力完了");
 				}
 
-				// Monitoring starts only after every file is handed to the virtual printer; any
-				// early return leaves the timer off and the virtual printer set as default.
+				// Monitoring starts only after every file is handed to the virtual printer; after
+				// an early return the timer stays off and ThreadPrintCallback restores the default
+				// printer.
 				m_timer.Enabled = true;
 				ret = true;
 			}
@@ -192,13 +193,19 @@ namespace PaperCreator
 				ThreadPrintDelegate tpd = (ThreadPrintDelegate)ar.AsyncState;
 				if(!tpd.EndInvoke(ar))
 				{
-					// Raised only when ThreadPrint returns false; m_errMsg then holds the reason.
+					// m_errMsg holds the reason; it is kept if restoring the default printer fails.
+					string errMsg = m_errMsg;
+					UseVirtualPrinter(false);
+					m_errMsg = errMsg;
 					OnThreadError(null, null);
 				}
 			} 
 			catch(Exception ex)
 			{
+				// ThreadPrint threw: reported like a false return.
+				UseVirtualPrinter(false);
 				m_errMsg = ex.Message;
+				OnThreadError(null, null);
 			}
 		}
 		#endregion
@@ -254,6 +261,13 @@ namespace PaperCreator
 				m_errMsg = ex.Message;
 				return printer;
 			}
+			finally
+			{
+				if(cl!=null)
+					cl.Dispose();
+				if(sc!=null)
+					sc.Dispose();
+			}
 			if(printer==null)
 			{
 				m_errMsg = Resources.ERR_PRINTER_NOT_FOUND;
@@ -287,6 +301,8 @@ namespace PaperCreator
 			{
 				n = queue.NumberOfJobs;
 			}
+			queues.Dispose();
+			ps.Dispose();
 			return n;
 		}
 

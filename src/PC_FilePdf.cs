@@ -29,15 +29,15 @@ namespace PaperCreator
 			{
 				// リーダーが無ければコンストラクタが ERR_NO_PDF_READER を投げる
 				PdfDdeClient client = new PdfDdeClient(m_fileName);
-				client.Initialize();
 				try
 				{
+					client.Initialize();
 					client.Execute();
 				}
 				finally
 				{
-					// Dispose only after Initialize succeeded: Disconnect and Uninitialize
-					// throw otherwise.
+					// Also after a failed Initialize, so that a DDE instance whose connect
+					// failed is released.
 					client.Dispose();
 				}
 			}

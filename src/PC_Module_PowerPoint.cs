@@ -178,8 +178,8 @@ namespace PaperCreator
 				Type oClass = m_asm_p.GetType("Microsoft.Office.Interop.PowerPoint.ApplicationClass");
 				// Starts a new PowerPoint instance; the finally block quits it on every path.
 				m_application = System.Activator.CreateInstance(oClass);
-				m_documents = oClass.InvokeMember("Presentations", BindingFlags.GetProperty, null, m_application, null);
-				if (m_documents == null)
+				object presentations = oClass.InvokeMember("Presentations", BindingFlags.GetProperty, null, m_application, null);
+				if (presentations == null)
 				{
 					// Returning true here leaves pptinfo empty, so the settings file is written
 					// without notes.
@@ -191,11 +191,11 @@ namespace PaperCreator
 				///////////////////////
 
 				//この部分でPowerPointのファイルを開く
-				this.m_documents = m_documents.GetType().InvokeMember(
+				this.m_documents = presentations.GetType().InvokeMember(
 									"Open",
 									BindingFlags.InvokeMethod,
 									null,
-									m_documents,
+									presentations,
 									new object[] { fileName, m_objTrue, m_objTrue, m_objFalse });
 
 
@@ -313,26 +313,33 @@ namespace PaperCreator
 				// 終了
 				{
 					// Runs even after an exception so that no hidden PowerPoint instance stays
-					// open; an exception thrown here replaces the return value.
-					if (m_documents != null)
+					// open; Quit runs even if Close throws, and an exception thrown here replaces
+					// the return value.
+					try
 					{
-						m_documents.GetType().InvokeMember(
-											"Close",
-											BindingFlags.InvokeMethod,
-											null,
-											m_documents,
-											null);
-						m_documents = null;
+						if (m_documents != null)
+						{
+							m_documents.GetType().InvokeMember(
+												"Close",
+												BindingFlags.InvokeMethod,
+												null,
+												m_documents,
+												null);
+						}
 					}
-					if (m_application != null)
+					finally
 					{
-						m_application.GetType().InvokeMember(
-											"Quit",
-											BindingFlags.InvokeMethod,
-											null,
-											m_application,
-											null);
-						m_application = null;
+						m_documents = null;
+						if (m_application != null)
+						{
+							m_application.GetType().InvokeMember(
+												"Quit",
+												BindingFlags.InvokeMethod,
+												null,
+												m_application,
+												null);
+							m_application = null;
+						}
 					}
 				}
 			}

@@ -34,6 +34,7 @@ namespace PaperCreator
 		private int _instance_id;
 		private IntPtr _conversation_handle;
 		private Process _acrobat;
+		private Ddeml.DdeCallback _callback;
 		private string _acro_svr;
 		private string _filename;
 
@@ -42,7 +43,6 @@ namespace PaperCreator
 		public PdfDdeClient(String fName)
 		{
 			// パブリックな情報を取得するために、HKEY_LOCAL_MACHINEを見る
-			Microsoft.Win32.RegistryKey rSubKey = null;
 			Microsoft.Win32.RegistryKey rKey = null;
 			// Throws if this key cannot be opened, so a missing reader or no registry access stops
 			// the work before any process starts.
@@ -105,9 +105,9 @@ namespace PaperCreator
 			}
 			finally
 			{
-				if (rSubKey != null)
+				if (rKey != null)
 				{
-					rSubKey.Close();
+					rKey.Close();
 				}
 			}
 
@@ -122,20 +122,27 @@ namespace PaperCreator
 			_acrobat.StartInfo.Verb = "open";
 			_acrobat.StartInfo.CreateNoWindow = true;
 			_acrobat.StartInfo.WindowStyle = ProcessWindowStyle.Minimized;
-			_acrobat.Start();
 			// Waits until the reader can take input so that the DDE server is likely registered
-			// before DdeConnect is called.
-			_acrobat.WaitForInputIdle();
+			// before DdeConnect is called. When a running reader takes the file, no process is
+			// started and the connect retries below do the waiting.
+			if (_acrobat.Start())
+			{
+				_acrobat.WaitForInputIdle();
+			}
+			else
+			{
+				_acrobat = null;
+			}
 
 			// Start a DDE connection
 
 			int id = 0;
-			// The delegate is kept only in a local, so it can be garbage collected while DDEML
+			// The delegate is kept in a field so that it is not garbage collected while DDEML
 			// still holds its pointer.
-			Ddeml.DdeCallback cb = new Ddeml.DdeCallback(_dde_call_back);
+			_callback = new Ddeml.DdeCallback(_dde_call_back);
 
 			// This client acts only as a client, so server transactions are refused.
-			Ddeml.DdeInitialize(ref id, cb, (uint)Ddeml.CALLBACK_FLAGS.CBF_FAIL_ALLSVRXACTIONS, 0);
+			Ddeml.DdeInitialize(ref id, _callback, (uint)Ddeml.CALLBACK_FLAGS.CBF_FAIL_ALLSVRXACTIONS, 0);
 			if (id == 0) throw new Exception(
 				string.Format("err!! DdeInitialize()",
 				 new object[] { }));
@@ -256,10 +263,16 @@ namespace PaperCreator
 		public void Dispose()
 		{
 			// Order matters: AppExit needs the live conversation, and DdeUninitialize comes last.
-			// Disconnect and Uninitialize throw if Initialize did not complete.
-			Exit();
-			Disconnect();
-			Uninitialize();
+			// After a failed connect only the DDE instance is released.
+			if (_connected)
+			{
+				Exit();
+				Disconnect();
+			}
+			if (_initialized)
+			{
+				Uninitialize();
+			}
 		}
 
 		public void Exit()
@@ -280,8 +293,11 @@ namespace PaperCreator
 					60000,
 					ref pdwResult);
 
-			// Waits with no timeout for the reader process to exit after AppExit.
-			_acrobat.WaitForExit();
+			// Waits with no timeout for the reader process started by Initialize to exit after AppExit.
+			if (_acrobat != null)
+			{
+				_acrobat.WaitForExit();
+			}
 
 		}
 

@@ -97,10 +97,12 @@ namespace PaperCreator
 			p.StartInfo.Verb = "print";
 			try
 			{
-				p.Start();
 				// Blocks until the process started for the print verb exits; if the shell hands
-				// the file to an already running instance, Start may return no process.
-				p.WaitForExit();
+				// the file to an already running instance, no process is started to wait for.
+				if (p.Start())
+				{
+					p.WaitForExit();
+				}
 			}
 			catch (Exception ex)
 			{
