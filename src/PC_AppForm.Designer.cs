@@ -9,7 +9,7 @@ internal class PC_AppForm : Microsoft.VisualBasic.ApplicationServices.WindowsFor
     public PC_AppForm() {
         EnableVisualStyles = true;
         IsSingleInstance = true;
-        MainForm = (System.Windows.Forms.Form)new PaperCreatorForm();
+        MainForm = new PaperCreatorForm();
         StartupNextInstance +=  new Microsoft.VisualBasic.ApplicationServices.StartupNextInstanceEventHandler(this.PC_AppForm_StartupNextInstance);
     }
 

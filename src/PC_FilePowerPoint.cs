@@ -64,7 +64,7 @@ namespace PaperCreator
 				if (!SetConfigInfo())
 					return false;
 
-				m_xmlFileName = System.IO.Path.Combine(m_outputDir, DateTime.Now.ToString(PC_F_DATE)) + ".xml"; ;
+				m_xmlFileName = System.IO.Path.Combine(m_outputDir, DateTime.Now.ToString(PC_F_DATE)) + ".xml";
 				// The cast makes SaveConfig serialize as PC_C_FilePowerPoint; typeof(T) for the
 				// base type would not include pptinfo.
 				result = SaveConfig((PC_C_FilePowerPoint)m_struct, m_xmlFileName, out m_errMsg);

@@ -69,8 +69,8 @@ namespace PaperCreator
 			Type mso = m_asm_o.GetType("Microsoft.Office.Core.MsoTriState");
 			FieldInfo true_field = mso.GetField("msoTrue");
 			FieldInfo false_field = mso.GetField("msoFalse");
-			m_objTrue = true_field.GetValue(mso);
-			m_objFalse = false_field.GetValue(mso);
+			m_objTrue = true_field.GetValue(null);
+			m_objFalse = false_field.GetValue(null);
 
 		}
 

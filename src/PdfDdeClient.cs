@@ -143,23 +143,19 @@ namespace PaperCreator
 
 			// This client acts only as a client, so server transactions are refused.
 			Ddeml.DdeInitialize(ref id, _callback, (uint)Ddeml.CALLBACK_FLAGS.CBF_FAIL_ALLSVRXACTIONS, 0);
-			if (id == 0) throw new Exception(
-				string.Format("err!! DdeInitialize()",
-				 new object[] { }));
+			if (id == 0) throw new Exception("err!! DdeInitialize()");
 			_instance_id = id;
 
 			_initialized = true;
 
 			if (!_initialized || _connected)
 			{
-				throw new Exception(
-					string.Format("err!!", new object[] { }));
+				throw new Exception("err!!");
 			}
 
 			// ステータスが安定するまで、10秒チャレンジして、試行する。
-			int instanceId = _instance_id;
-			IntPtr lpszService = Ddeml.DdeCreateStringHandle(instanceId, _acro_svr, 0);
-			IntPtr lpszTopic = Ddeml.DdeCreateStringHandle(instanceId, ACRO_DDETOPIC, 0);
+			IntPtr lpszService = Ddeml.DdeCreateStringHandle(_instance_id, _acro_svr, 0);
+			IntPtr lpszTopic = Ddeml.DdeCreateStringHandle(_instance_id, ACRO_DDETOPIC, 0);
 			IntPtr connectionHandle = IntPtr.Zero;
 			int count = 0;
 			bool connected = false;
@@ -167,7 +163,7 @@ namespace PaperCreator
 			// wait is about 25 seconds rather than 10.
 			do
 			{
-				connectionHandle = Ddeml.DdeConnect(instanceId, lpszService, lpszTopic, IntPtr.Zero);
+				connectionHandle = Ddeml.DdeConnect(_instance_id, lpszService, lpszTopic, IntPtr.Zero);
 
 				count++;
 				Int32 err = Ddeml.DdeGetLastError(_instance_id);
@@ -190,8 +186,8 @@ namespace PaperCreator
 
 			// The string handles are needed only by DdeConnect and are freed whether or not it
 			// connected.
-			Ddeml.DdeFreeStringHandle(instanceId, lpszTopic);
-			Ddeml.DdeFreeStringHandle(instanceId, lpszService);
+			Ddeml.DdeFreeStringHandle(_instance_id, lpszTopic);
+			Ddeml.DdeFreeStringHandle(_instance_id, lpszService);
 
 			if (connectionHandle == IntPtr.Zero)
 			{
@@ -305,8 +301,7 @@ namespace PaperCreator
 		{
 			if (!_initialized || !_connected)
 			{
-				throw new Exception(
-					string.Format("err!!", new object[] { }));
+				throw new Exception("err!!");
 			}
 
 			Ddeml.DdeDisconnect(_conversation_handle);
@@ -317,8 +312,7 @@ namespace PaperCreator
 		{
 			if (!_initialized)
 			{
-				throw new Exception(
-					string.Format("err!!", new object[] { }));
+				throw new Exception("err!!");
 			}
 
 			Ddeml.DdeUninitialize(_instance_id);

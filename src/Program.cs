@@ -75,7 +75,7 @@ namespace PaperCreator
 
 				// The name is set only after SetConfigInfo succeeds, so on failure XmlFileName
 				// stays empty and DeleteConfigFile has nothing to remove.
-				m_xmlFileName = System.IO.Path.Combine(m_outputDir, DateTime.Now.ToString(PC_F_DATE)) + ".xml"; ;
+				m_xmlFileName = System.IO.Path.Combine(m_outputDir, DateTime.Now.ToString(PC_F_DATE)) + ".xml";
 				result = SaveConfig(m_struct, m_xmlFileName, out m_errMsg);
 			}
 			catch (Exception)
