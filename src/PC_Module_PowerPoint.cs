@@ -22,10 +22,10 @@ namespace PaperCreator
 		public const string OFFICE_VER_12 = "2007";
 		public const string OFFICE_VER_14 = "2010";
 
-		private Assembly m_asm_o;
-		private Assembly m_asm_p;
+		private Assembly m_asmOffice;
+		private Assembly m_asmPowerPoint;
 
-		private object m_documents;
+		private object m_presentation;
 		private object m_application;
 
 		private object m_objTrue;
@@ -66,7 +66,7 @@ namespace PaperCreator
 			}
 
 			// trueとfalseを設定しておく
-			Type mso = m_asm_o.GetType("Microsoft.Office.Core.MsoTriState");
+			Type mso = m_asmOffice.GetType("Microsoft.Office.Core.MsoTriState");
 			FieldInfo true_field = mso.GetField("msoTrue");
 			FieldInfo false_field = mso.GetField("msoFalse");
 			m_objTrue = true_field.GetValue(null);
@@ -109,16 +109,16 @@ namespace PaperCreator
 				// 2010 office←Officeのバージョン
 				try
 				{
-					// If the PowerPoint assembly loads but the office one throws, m_asm_p keeps
-					// its value; the check after each attempt needs both, so the next version is
-					// tried.
-					m_asm_p = Assembly.Load(GAC_NAME_POWERPOINT_PRE + GAC_VERSION_14 + GAC_NAME_SUF);
-					m_asm_o = Assembly.Load(GAC_NAME_OFFICE_PRE + GAC_VERSION_14 + GAC_NAME_SUF);
+					// If the PowerPoint assembly loads but the office one throws, m_asmPowerPoint
+					// keeps its value; the check after each attempt needs both, so the next version
+					// is tried.
+					m_asmPowerPoint = Assembly.Load(GAC_NAME_POWERPOINT_PRE + GAC_VERSION_14 + GAC_NAME_SUF);
+					m_asmOffice = Assembly.Load(GAC_NAME_OFFICE_PRE + GAC_VERSION_14 + GAC_NAME_SUF);
 				}
 				catch (Exception)
 				{
 				}
-				if (m_asm_p != null && m_asm_o != null)
+				if (m_asmPowerPoint != null && m_asmOffice != null)
 				{
 					OfficeVersion = OFFICE_VER_14;
 					break;
@@ -127,13 +127,13 @@ namespace PaperCreator
 				// 2007 office
 				try
 				{
-					m_asm_p = Assembly.Load(GAC_NAME_POWERPOINT_PRE + GAC_VERSION_12 + GAC_NAME_SUF);
-					m_asm_o = Assembly.Load(GAC_NAME_OFFICE_PRE + GAC_VERSION_12 + GAC_NAME_SUF);
+					m_asmPowerPoint = Assembly.Load(GAC_NAME_POWERPOINT_PRE + GAC_VERSION_12 + GAC_NAME_SUF);
+					m_asmOffice = Assembly.Load(GAC_NAME_OFFICE_PRE + GAC_VERSION_12 + GAC_NAME_SUF);
 				}
 				catch (Exception)
 				{
 				}
-				if (m_asm_p != null && m_asm_o != null)
+				if (m_asmPowerPoint != null && m_asmOffice != null)
 				{
 					OfficeVersion = OFFICE_VER_12;
 					break;
@@ -142,13 +142,13 @@ namespace PaperCreator
 				// 2003 office
 				try
 				{
-					m_asm_p = Assembly.Load(GAC_NAME_POWERPOINT_PRE + GAC_VERSION_11 + GAC_NAME_SUF);
-					m_asm_o = Assembly.Load(GAC_NAME_OFFICE_PRE + GAC_VERSION_11 + GAC_NAME_SUF);
+					m_asmPowerPoint = Assembly.Load(GAC_NAME_POWERPOINT_PRE + GAC_VERSION_11 + GAC_NAME_SUF);
+					m_asmOffice = Assembly.Load(GAC_NAME_OFFICE_PRE + GAC_VERSION_11 + GAC_NAME_SUF);
 				}
 				catch (Exception)
 				{
 				}
-				if (m_asm_p != null && m_asm_o != null)
+				if (m_asmPowerPoint != null && m_asmOffice != null)
 				{
 					OfficeVersion = OFFICE_VER_11;
 					break;
@@ -159,7 +159,7 @@ namespace PaperCreator
 			}
 			while (true);
 
-			if (m_asm_p != null && m_asm_o != null)
+			if (m_asmPowerPoint != null && m_asmOffice != null)
 			{
 				ret = true;
 			}
@@ -175,7 +175,7 @@ namespace PaperCreator
 			{
 				//PowerPoint.ApplicationとDocumentクラス
 
-				Type oClass = m_asm_p.GetType("Microsoft.Office.Interop.PowerPoint.ApplicationClass");
+				Type oClass = m_asmPowerPoint.GetType("Microsoft.Office.Interop.PowerPoint.ApplicationClass");
 				// Starts a new PowerPoint instance; the finally block quits it on every path.
 				m_application = System.Activator.CreateInstance(oClass);
 				object presentations = oClass.InvokeMember("Presentations", BindingFlags.GetProperty, null, m_application, null);
@@ -191,7 +191,7 @@ namespace PaperCreator
 				///////////////////////
 
 				//この部分でPowerPointのファイルを開く
-				this.m_documents = presentations.GetType().InvokeMember(
+				this.m_presentation = presentations.GetType().InvokeMember(
 									"Open",
 									BindingFlags.InvokeMethod,
 									null,
@@ -200,11 +200,11 @@ namespace PaperCreator
 
 
 				//ファイルのスライドを読み出します
-				object Slides = m_documents.GetType().InvokeMember(
+				object Slides = m_presentation.GetType().InvokeMember(
 									"Slides", // PowerPointのスライドのデータを読み出し
 									BindingFlags.GetProperty,
 									null,
-									m_documents,
+									m_presentation,
 									null);
 
 
@@ -222,7 +222,7 @@ namespace PaperCreator
 				{
 
 					//   i番目のスライドの内容を readとして、読み出します。
-					object read = m_documents.GetType().InvokeMember(
+					object slide = m_presentation.GetType().InvokeMember(
 										"Item",
 										BindingFlags.InvokeMethod, // メソッドApplicationのItemを呼び出す
 										null,
@@ -231,30 +231,30 @@ namespace PaperCreator
 
 
 					//スライドに含まれるオブジェクト読み出したもの。図形データの使用。
-					object shapes = read.GetType().InvokeMember(
+					object notesPage = slide.GetType().InvokeMember(
 										"NotesPage", // スライドの図形情報を読み出し
 										BindingFlags.GetProperty,
 										null,
-										read,
+										slide,
 										null);
 
-					object objNotes = read.GetType().InvokeMember(
+					object notesShapes = slide.GetType().InvokeMember(
 										"Shapes", // スライドの図形情報を読み出し
 										BindingFlags.GetProperty,
 										null,
-										shapes,
+										notesPage,
 										null);
 
 
 					//i番目のtextに対して作業。オブジェクトtextを配列の要素にして、表示
 					object[] text_param = new Object[] { 2 };
-					object text_Placeholders = m_documents.GetType().InvokeMember(
+					object text_Placeholders = m_presentation.GetType().InvokeMember(
 											"Placeholders", // スライドの図形情報を読み出し
 											BindingFlags.GetProperty,
 											null,
-											objNotes,
+											notesShapes,
 											null);
-					object text_item = m_documents.GetType().InvokeMember(
+					object text_item = m_presentation.GetType().InvokeMember(
 										"Item",
 										BindingFlags.InvokeMethod,
 										null,
@@ -317,19 +317,19 @@ namespace PaperCreator
 					// the return value.
 					try
 					{
-						if (m_documents != null)
+						if (m_presentation != null)
 						{
-							m_documents.GetType().InvokeMember(
+							m_presentation.GetType().InvokeMember(
 												"Close",
 												BindingFlags.InvokeMethod,
 												null,
-												m_documents,
+												m_presentation,
 												null);
 						}
 					}
 					finally
 					{
-						m_documents = null;
+						m_presentation = null;
 						if (m_application != null)
 						{
 							m_application.GetType().InvokeMember(
