@@ -221,12 +221,12 @@ namespace PaperCreator
 				for (int i = 1; i <= (int)Slides_Count; i++)
 				{
 
-					//   i番目のスライドの内容を readとして、読み出します。
-					object slide = m_presentation.GetType().InvokeMember(
+					//   i番目のスライドの内容を slideとして、読み出します。
+					object slide = Slides.GetType().InvokeMember(
 										"Item",
-										BindingFlags.InvokeMethod, // メソッドApplicationのItemを呼び出す
+										BindingFlags.InvokeMethod, // SlidesのメソッドItemを呼び出す
 										null,
-										Slides, // Applicationのオブジェトクタ
+										Slides, // Slidesのオブジェクト
 										new object[] { i });
 
 
@@ -238,7 +238,7 @@ namespace PaperCreator
 										slide,
 										null);
 
-					object notesShapes = slide.GetType().InvokeMember(
+					object notesShapes = notesPage.GetType().InvokeMember(
 										"Shapes", // スライドの図形情報を読み出し
 										BindingFlags.GetProperty,
 										null,
@@ -248,13 +248,13 @@ namespace PaperCreator
 
 					//i番目のtextに対して作業。オブジェクトtextを配列の要素にして、表示
 					object[] text_param = new Object[] { 2 };
-					object text_Placeholders = m_presentation.GetType().InvokeMember(
+					object text_Placeholders = notesShapes.GetType().InvokeMember(
 											"Placeholders", // スライドの図形情報を読み出し
 											BindingFlags.GetProperty,
 											null,
 											notesShapes,
 											null);
-					object text_item = m_presentation.GetType().InvokeMember(
+					object text_item = text_Placeholders.GetType().InvokeMember(
 										"Item",
 										BindingFlags.InvokeMethod,
 										null,
