@@ -23,7 +23,7 @@ namespace PaperCreator
 			m_procName = "WINWORD";
 			m_appName = "Microsoft Word";
 
-			// 親フォルダに拡張子の配列を渡す
+			// 親クラスに拡張子の配列を渡す
 			m_fileExts = new string[PC_FILE_EXTS.Count];
 			PC_FILE_EXTS.CopyTo(m_fileExts, 0);
 
